@@ -362,4 +362,12 @@ namespace ExcelWorkbookForCellMove
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button1;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button2;
     }
+
+    partial class ThisRibbonCollection
+    {
+        internal RibbonForCellMove RibbonForCellMove
+        {
+            get { return this.GetRibbon<RibbonForCellMove>(); }
+        }
+    }
 }
