@@ -547,14 +547,14 @@ namespace ExcelWorkbookForCellMove
             // changed.
             while (aaa.Row != ra.Row || aaa.Column != ra.Column)
             {
-                num++;
-                if (num == nameList.Count)
-                    break;
                 if (aaa.Value2 != null)
                 {
                     MessageBox.Show("移动目标与移动目的地之间存在非空单元格，操作被取消！");
                     return;
                 }
+                num++;
+                if (num == nameList.Count)
+                    break;
                 aaa = GetPartNextCell(aaa);
             }
             aaa = moveTarget;
@@ -704,14 +704,14 @@ namespace ExcelWorkbookForCellMove
             Excel.Range aaa = moveTarget;
             while (aaa.Row != ra.Row || aaa.Column != ra.Column)
             {
-                counter++;
-                if (counter == nameList.Count)
-                    break;
                 if (aaa.Value2 != null)
                 {
                     MessageBox.Show("移动目标与移动目的地之间存在非空单元格，操作被取消！");
                     return;
                 }
+                counter++;
+                if (counter == nameList.Count)
+                    break;
                 aaa = GetPartPreviousCell(aaa);
             }
             Excel.Range nameListHead = moveTarget;
