@@ -76,7 +76,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public bool ScreenUpdating { get; set; } = true;
 
-        public Worksheet ActiveSheet { get; set; }
+        public Worksheet ActiveSheet { get; private set; }
 
         public Workbook ActiveWorkbook { get; internal set; }
 
@@ -145,7 +145,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public List<Worksheet> Worksheets { get; private set; }
 
-        public bool Saved { get; set; }
+        public bool Saved { get; internal set; }
     }
 
     public class Worksheet
@@ -165,7 +165,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public Workbook Parent { get; private set; }
 
-        public string Name { get; set; }
+        public string Name { get; private set; }
 
         public Range Cells
         {

@@ -18,12 +18,6 @@ namespace Microsoft.Office.Tools.Ribbon
 {
     public class RibbonControlEventArgs : EventArgs
     {
-        public RibbonControlEventArgs(RibbonControl control)
-        {
-            Control = control;
-        }
-
-        public RibbonControl Control { get; private set; }
     }
 
     public class RibbonUIEventArgs : EventArgs
@@ -126,7 +120,7 @@ namespace Microsoft.Office.Tools.Ribbon
         {
             if (Visible && Enabled)
             {
-                Click?.Invoke(this, new RibbonControlEventArgs(this));
+                Click?.Invoke(this, new RibbonControlEventArgs());
             }
         }
     }
@@ -177,7 +171,7 @@ namespace Microsoft.Office.Tools.Ribbon
             if (Visible && Enabled)
             {
                 Text = text;
-                TextChanged?.Invoke(this, new RibbonControlEventArgs(this));
+                TextChanged?.Invoke(this, new RibbonControlEventArgs());
             }
         }
     }
