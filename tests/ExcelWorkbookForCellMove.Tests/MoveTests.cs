@@ -57,7 +57,7 @@ namespace ExcelWorkbookForCellMove.Tests
         }
 
         [Fact]
-        public void MoveToAnEmptyCellBeforeTheRunStaysInsideTheBlock()
+        public void MoveToAnEmptyCellBeforeTheRunStaysInsideTheBlockAndChecksEveryCellItWrites()
         {
             Put(1, 4, "p", "q");
             Put(1, 2, "z");
@@ -73,13 +73,14 @@ namespace ExcelWorkbookForCellMove.Tests
         }
 
         [Fact]
-        public void MoveToAnEmptyCellAfterTheRun()
+        public void MoveToAnEmptyCellAfterTheRunChecksEveryCellItWrites()
         {
             Put(1, 4, "p", "q");
             Put(1, 7, "z");
             Answer(Enter("E1"), Enter("H1"), Press(DialogResult.OK));
             ribbon.btnBackwardMove.PerformClick();
             Assert.Equal("移动目标与移动目的地之间存在非空单元格，操作被取消！", messages[1]);
+            Assert.Equal(new[] { "p", "q", null, "z", null }, Values(1, 4, 5));
             Put(1, 7, (string)null);
             Answer(Enter("E1"), Enter("H1"));
             ribbon.btnBackwardMove.PerformClick();
