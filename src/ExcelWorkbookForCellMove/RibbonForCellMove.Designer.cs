@@ -39,7 +39,7 @@ namespace ExcelWorkbookForCellMove
             this.btnExportResult = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btnGetCopyEdit = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.group3 = new Microsoft.Office.Tools.Ribbon.RibbonGroup();
-            this.sbntForwardMove = new Microsoft.Office.Tools.Ribbon.RibbonButton();
+            this.sbtnForwardMove = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.sbtnBackwardMove = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btnCellsMove = new Microsoft.Office.Tools.Ribbon.RibbonSplitButton();
             this.btnForwardMove = new Microsoft.Office.Tools.Ribbon.RibbonButton();
@@ -201,20 +201,20 @@ namespace ExcelWorkbookForCellMove
             // 
             // group3
             // 
-            this.group3.Items.Add(this.sbntForwardMove);
+            this.group3.Items.Add(this.sbtnForwardMove);
             this.group3.Items.Add(this.sbtnBackwardMove);
             this.group3.Items.Add(this.btnCellsMove);
             this.group3.Label = "名单位置移动";
             this.group3.Name = "group3";
             // 
-            // sbntForwardMove
+            // sbtnForwardMove
             // 
-            this.sbntForwardMove.Label = "整体前移一个单元格";
-            this.sbntForwardMove.Name = "sbntForwardMove";
-            this.sbntForwardMove.OfficeImageId = "FillLeft";
-            this.sbntForwardMove.ShowImage = true;
-            this.sbntForwardMove.SuperTip = "在分区内，将一段非空单元格区域整体前移一个单元格。";
-            this.sbntForwardMove.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.sbntForwardMove_Click);
+            this.sbtnForwardMove.Label = "整体前移一个单元格";
+            this.sbtnForwardMove.Name = "sbtnForwardMove";
+            this.sbtnForwardMove.OfficeImageId = "FillLeft";
+            this.sbtnForwardMove.ShowImage = true;
+            this.sbtnForwardMove.SuperTip = "在分区内，将一段非空单元格区域整体前移一个单元格。";
+            this.sbtnForwardMove.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.sbtnForwardMove_Click);
             // 
             // sbtnBackwardMove
             // 
@@ -357,7 +357,7 @@ namespace ExcelWorkbookForCellMove
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnBackwardMove;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnBetweenPartMove;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnPutFirst;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton sbntForwardMove;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton sbtnForwardMove;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton sbtnBackwardMove;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button1;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button2;

@@ -1142,7 +1142,7 @@ namespace ExcelWorkbookForCellMove
         }
 
         //用户选择区域中的所有非空单元格区域整体前移一个单元格
-        private void sbntForwardMove_Click(object sender, RibbonControlEventArgs e)
+        private void sbtnForwardMove_Click(object sender, RibbonControlEventArgs e)
         {
             Excel.Range ra = (Excel.Range)Globals.ThisWorkbook.Application.Selection, rangePre;
             if (ra.Count > 1)

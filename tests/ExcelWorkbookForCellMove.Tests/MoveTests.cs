@@ -33,16 +33,16 @@ namespace ExcelWorkbookForCellMove.Tests
         {
             Put(1, 2, "x", "y");
             Select(Cells(1, 2, 1, 2));
-            ribbon.sbntForwardMove.PerformClick();
+            ribbon.sbtnForwardMove.PerformClick();
             Assert.Equal(new[] { "x", "y", null }, Values(1, 1, 3));
             Assert.Equal("A1", Selected);
             Put(2, 1, "z");
             Select(Cells(2, 1, 2, 1));
-            ribbon.sbntForwardMove.PerformClick();
+            ribbon.sbtnForwardMove.PerformClick();
             Assert.Equal(new[] { "z", null }, new[] { Values(1, 9, 1)[0], Values(2, 1, 1)[0] });
             Select(Cells(1, 3, 1, 3));
             Answer(Press(DialogResult.OK));
-            ribbon.sbntForwardMove.PerformClick();
+            ribbon.sbtnForwardMove.PerformClick();
             Assert.Equal("不能选择空白单元格！", messages[1]);
         }
 
