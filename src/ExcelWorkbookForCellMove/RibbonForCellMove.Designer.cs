@@ -48,8 +48,8 @@ namespace ExcelWorkbookForCellMove
             this.btnPutFirst = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.group2 = new Microsoft.Office.Tools.Ribbon.RibbonGroup();
             this.btnGetGroupColor = new Microsoft.Office.Tools.Ribbon.RibbonButton();
-            this.button1 = new Microsoft.Office.Tools.Ribbon.RibbonButton();
-            this.button2 = new Microsoft.Office.Tools.Ribbon.RibbonButton();
+            this.btnCompanySite = new Microsoft.Office.Tools.Ribbon.RibbonButton();
+            this.btnFeatureIntroduction = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.thisSaveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.OEtimer = new System.Windows.Forms.Timer(this.components);
             this.MeetSeatArrange.SuspendLayout();
@@ -273,8 +273,8 @@ namespace ExcelWorkbookForCellMove
             // group2
             // 
             this.group2.Items.Add(this.btnGetGroupColor);
-            this.group2.Items.Add(this.button1);
-            this.group2.Items.Add(this.button2);
+            this.group2.Items.Add(this.btnCompanySite);
+            this.group2.Items.Add(this.btnFeatureIntroduction);
             this.group2.Label = "分组信息";
             this.group2.Name = "group2";
             // 
@@ -287,21 +287,21 @@ namespace ExcelWorkbookForCellMove
             this.btnGetGroupColor.SuperTip = "显示分组信息，可用来作名单校对。";
             this.btnGetGroupColor.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.btnGetGroupColor_Click);
             // 
-            // button1
+            // btnCompanySite
             // 
-            this.button1.Label = "星光文化";
-            this.button1.Name = "button1";
-            this.button1.OfficeImageId = "ContactWebPage";
-            this.button1.ShowImage = true;
-            this.button1.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.button1_Click);
+            this.btnCompanySite.Label = "星光文化";
+            this.btnCompanySite.Name = "btnCompanySite";
+            this.btnCompanySite.OfficeImageId = "ContactWebPage";
+            this.btnCompanySite.ShowImage = true;
+            this.btnCompanySite.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.btnCompanySite_Click);
             // 
-            // button2
+            // btnFeatureIntroduction
             // 
-            this.button2.Label = "软件功能介绍";
-            this.button2.Name = "button2";
-            this.button2.OfficeImageId = "ContactWebPage";
-            this.button2.ShowImage = true;
-            this.button2.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.button2_Click);
+            this.btnFeatureIntroduction.Label = "软件功能介绍";
+            this.btnFeatureIntroduction.Name = "btnFeatureIntroduction";
+            this.btnFeatureIntroduction.OfficeImageId = "ContactWebPage";
+            this.btnFeatureIntroduction.ShowImage = true;
+            this.btnFeatureIntroduction.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.btnFeatureIntroduction_Click);
             // 
             // thisSaveFileDialog
             // 
@@ -359,8 +359,8 @@ namespace ExcelWorkbookForCellMove
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnPutFirst;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton sbtnForwardMove;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton sbtnBackwardMove;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton button1;
-        internal Microsoft.Office.Tools.Ribbon.RibbonButton button2;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnCompanySite;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnFeatureIntroduction;
     }
 
     partial class ThisRibbonCollection

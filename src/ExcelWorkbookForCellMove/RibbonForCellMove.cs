@@ -1438,12 +1438,12 @@ namespace ExcelWorkbookForCellMove
 
         #endregion
 
-        private void button1_Click(object sender, RibbonControlEventArgs e)
+        private void btnCompanySite_Click(object sender, RibbonControlEventArgs e)
         {
             System.Diagnostics.Process.Start("IEXPLORE.exe", "http://www.company.example/");
         }
 
-        private void button2_Click(object sender, RibbonControlEventArgs e)
+        private void btnFeatureIntroduction_Click(object sender, RibbonControlEventArgs e)
         {
             System.Diagnostics.Process.Start("IEXPLORE.exe", "http://blog.example/seat-arrangement.html");
         }

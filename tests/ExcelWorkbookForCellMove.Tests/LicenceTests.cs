@@ -61,8 +61,8 @@ namespace ExcelWorkbookForCellMove.Tests
         {
             string log = Path.GetTempFileName();
             Environment.SetEnvironmentVariable("IEXPLORE_LOG", log);
-            ribbon.button1.PerformClick();
-            ribbon.button2.PerformClick();
+            ribbon.btnCompanySite.PerformClick();
+            ribbon.btnFeatureIntroduction.PerformClick();
             for (int i = 0; i < 100 && File.ReadAllLines(log).Length < 2; i++)
             {
                 Thread.Sleep(50);
