@@ -24,11 +24,11 @@ namespace ExcelWorkbookForCellMove
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RibbonForCellMove));
             this.MeetSeatArrange = new Microsoft.Office.Tools.Ribbon.RibbonTab();
-            this.group1 = new Microsoft.Office.Tools.Ribbon.RibbonGroup();
+            this.grpHallLayout = new Microsoft.Office.Tools.Ribbon.RibbonGroup();
             this.txtRows = new Microsoft.Office.Tools.Ribbon.RibbonEditBox();
             this.txtPartCase = new Microsoft.Office.Tools.Ribbon.RibbonEditBox();
             this.chkColor = new Microsoft.Office.Tools.Ribbon.RibbonToggleButton();
-            this.group4 = new Microsoft.Office.Tools.Ribbon.RibbonGroup();
+            this.grpNameList = new Microsoft.Office.Tools.Ribbon.RibbonGroup();
             this.btnAddData = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.separator2 = new Microsoft.Office.Tools.Ribbon.RibbonSeparator();
             this.sbtnChangeNameSort = new Microsoft.Office.Tools.Ribbon.RibbonSplitButton();
@@ -38,7 +38,7 @@ namespace ExcelWorkbookForCellMove
             this.btnExportNames = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btnExportResult = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btnGetCopyEdit = new Microsoft.Office.Tools.Ribbon.RibbonButton();
-            this.group3 = new Microsoft.Office.Tools.Ribbon.RibbonGroup();
+            this.grpNameMove = new Microsoft.Office.Tools.Ribbon.RibbonGroup();
             this.sbtnForwardMove = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.sbtnBackwardMove = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btnCellsMove = new Microsoft.Office.Tools.Ribbon.RibbonSplitButton();
@@ -46,35 +46,35 @@ namespace ExcelWorkbookForCellMove
             this.btnBackwardMove = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btnBetweenPartMove = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btnPutFirst = new Microsoft.Office.Tools.Ribbon.RibbonButton();
-            this.group2 = new Microsoft.Office.Tools.Ribbon.RibbonGroup();
+            this.grpGroupInfo = new Microsoft.Office.Tools.Ribbon.RibbonGroup();
             this.btnGetGroupColor = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btnCompanySite = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.btnFeatureIntroduction = new Microsoft.Office.Tools.Ribbon.RibbonButton();
             this.thisSaveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.OEtimer = new System.Windows.Forms.Timer(this.components);
             this.MeetSeatArrange.SuspendLayout();
-            this.group1.SuspendLayout();
-            this.group4.SuspendLayout();
-            this.group3.SuspendLayout();
-            this.group2.SuspendLayout();
+            this.grpHallLayout.SuspendLayout();
+            this.grpNameList.SuspendLayout();
+            this.grpNameMove.SuspendLayout();
+            this.grpGroupInfo.SuspendLayout();
             this.SuspendLayout();
             // 
             // MeetSeatArrange
             // 
-            this.MeetSeatArrange.Groups.Add(this.group1);
-            this.MeetSeatArrange.Groups.Add(this.group4);
-            this.MeetSeatArrange.Groups.Add(this.group3);
-            this.MeetSeatArrange.Groups.Add(this.group2);
+            this.MeetSeatArrange.Groups.Add(this.grpHallLayout);
+            this.MeetSeatArrange.Groups.Add(this.grpNameList);
+            this.MeetSeatArrange.Groups.Add(this.grpNameMove);
+            this.MeetSeatArrange.Groups.Add(this.grpGroupInfo);
             this.MeetSeatArrange.Label = "会场座次安排";
             this.MeetSeatArrange.Name = "MeetSeatArrange";
             // 
-            // group1
+            // grpHallLayout
             // 
-            this.group1.Items.Add(this.txtRows);
-            this.group1.Items.Add(this.txtPartCase);
-            this.group1.Items.Add(this.chkColor);
-            this.group1.Label = "会场、分区信息";
-            this.group1.Name = "group1";
+            this.grpHallLayout.Items.Add(this.txtRows);
+            this.grpHallLayout.Items.Add(this.txtPartCase);
+            this.grpHallLayout.Items.Add(this.chkColor);
+            this.grpHallLayout.Label = "会场、分区信息";
+            this.grpHallLayout.Name = "grpHallLayout";
             // 
             // txtRows
             // 
@@ -107,15 +107,15 @@ namespace ExcelWorkbookForCellMove
             this.chkColor.SuperTip = "按照用户设置用不同颜色显示不同分区";
             this.chkColor.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.chkColor_Click);
             // 
-            // group4
+            // grpNameList
             // 
-            this.group4.Items.Add(this.btnAddData);
-            this.group4.Items.Add(this.separator2);
-            this.group4.Items.Add(this.sbtnChangeNameSort);
-            this.group4.Items.Add(this.exportNames);
-            this.group4.Items.Add(this.btnGetCopyEdit);
-            this.group4.Label = "名单导入导出、顺序调整";
-            this.group4.Name = "group4";
+            this.grpNameList.Items.Add(this.btnAddData);
+            this.grpNameList.Items.Add(this.separator2);
+            this.grpNameList.Items.Add(this.sbtnChangeNameSort);
+            this.grpNameList.Items.Add(this.exportNames);
+            this.grpNameList.Items.Add(this.btnGetCopyEdit);
+            this.grpNameList.Label = "名单导入导出、顺序调整";
+            this.grpNameList.Name = "grpNameList";
             // 
             // btnAddData
             // 
@@ -199,13 +199,13 @@ namespace ExcelWorkbookForCellMove
             this.btnGetCopyEdit.Visible = false;
             this.btnGetCopyEdit.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.btnGetCopyEdit_Click);
             // 
-            // group3
+            // grpNameMove
             // 
-            this.group3.Items.Add(this.sbtnForwardMove);
-            this.group3.Items.Add(this.sbtnBackwardMove);
-            this.group3.Items.Add(this.btnCellsMove);
-            this.group3.Label = "名单位置移动";
-            this.group3.Name = "group3";
+            this.grpNameMove.Items.Add(this.sbtnForwardMove);
+            this.grpNameMove.Items.Add(this.sbtnBackwardMove);
+            this.grpNameMove.Items.Add(this.btnCellsMove);
+            this.grpNameMove.Label = "名单位置移动";
+            this.grpNameMove.Name = "grpNameMove";
             // 
             // sbtnForwardMove
             // 
@@ -270,13 +270,13 @@ namespace ExcelWorkbookForCellMove
             this.btnPutFirst.SuperTip = "将选择区域内最后一个单元格的内容放到选择区域第一个单元格，第一个单元格内容至倒数第一个单元格内容则依次下移。";
             this.btnPutFirst.Click += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs>(this.btnPutFirst_Click);
             // 
-            // group2
+            // grpGroupInfo
             // 
-            this.group2.Items.Add(this.btnGetGroupColor);
-            this.group2.Items.Add(this.btnCompanySite);
-            this.group2.Items.Add(this.btnFeatureIntroduction);
-            this.group2.Label = "分组信息";
-            this.group2.Name = "group2";
+            this.grpGroupInfo.Items.Add(this.btnGetGroupColor);
+            this.grpGroupInfo.Items.Add(this.btnCompanySite);
+            this.grpGroupInfo.Items.Add(this.btnFeatureIntroduction);
+            this.grpGroupInfo.Label = "分组信息";
+            this.grpGroupInfo.Name = "grpGroupInfo";
             // 
             // btnGetGroupColor
             // 
@@ -320,29 +320,29 @@ namespace ExcelWorkbookForCellMove
             this.Load += new System.EventHandler<Microsoft.Office.Tools.Ribbon.RibbonUIEventArgs>(this.RibbonForCellMove_Load);
             this.MeetSeatArrange.ResumeLayout(false);
             this.MeetSeatArrange.PerformLayout();
-            this.group1.ResumeLayout(false);
-            this.group1.PerformLayout();
-            this.group4.ResumeLayout(false);
-            this.group4.PerformLayout();
-            this.group3.ResumeLayout(false);
-            this.group3.PerformLayout();
-            this.group2.ResumeLayout(false);
-            this.group2.PerformLayout();
+            this.grpHallLayout.ResumeLayout(false);
+            this.grpHallLayout.PerformLayout();
+            this.grpNameList.ResumeLayout(false);
+            this.grpNameList.PerformLayout();
+            this.grpNameMove.ResumeLayout(false);
+            this.grpNameMove.PerformLayout();
+            this.grpGroupInfo.ResumeLayout(false);
+            this.grpGroupInfo.PerformLayout();
             this.ResumeLayout(false);
         }
         #endregion
 
         internal Microsoft.Office.Tools.Ribbon.RibbonTab MeetSeatArrange;
-        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group1;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpHallLayout;
         internal Microsoft.Office.Tools.Ribbon.RibbonEditBox txtRows;
         internal Microsoft.Office.Tools.Ribbon.RibbonEditBox txtPartCase;
-        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group4;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpNameList;
         internal Microsoft.Office.Tools.Ribbon.RibbonSeparator separator2;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnLeaderSeat;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnRostrumArrange;
-        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group3;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpNameMove;
         private System.Windows.Forms.SaveFileDialog thisSaveFileDialog;
-        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group2;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpGroupInfo;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnGetGroupColor;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton btnGetCopyEdit;
         private System.Windows.Forms.Timer OEtimer;

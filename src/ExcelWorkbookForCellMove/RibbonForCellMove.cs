@@ -137,7 +137,7 @@ namespace ExcelWorkbookForCellMove
                 Globals.Sheet1.Range[rangeBegin, rangeEnd].BorderAround(Excel.XlLineStyle.xlDouble, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
                 raList.Add(Globals.Sheet1.Range[rangeBegin, rangeEnd]);
             }
-            group1.Label = perRowSeats + remember.ToString();
+            grpHallLayout.Label = perRowSeats + remember.ToString();
         }
 
         //分区显示不同的颜色
