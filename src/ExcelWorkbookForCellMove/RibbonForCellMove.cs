@@ -463,9 +463,9 @@ namespace ExcelWorkbookForCellMove
             } while (num != 1);
             List<string> nameList = new List<string>();
             Excel.Range temp = ra;
-            Excel.Range temp2 = temp;
-            // Collects names until the first empty cell or the end of the block. temp2 also picks
-            // up the empty cell that ends the run, and clearing it is harmless.
+            Excel.Range sourceCells = temp;
+            // Collects names until the first empty cell or the end of the block. sourceCells also
+            // picks up the empty cell that ends the run, and clearing it is harmless.
             while (temp.Value2 != null)
             {
                 nameList.Add(temp.Value2.ToString());
@@ -474,7 +474,7 @@ namespace ExcelWorkbookForCellMove
                 {
                     break;
                 }
-                temp2 = unionRange(temp2, temp);
+                sourceCells = unionRange(sourceCells, temp);
             }
             Excel.Range moveTarget, rangeMoveTarget;
             do
@@ -540,14 +540,14 @@ namespace ExcelWorkbookForCellMove
                     }
                 }
             } while (num != 1);
-            Excel.Range aaa = moveTarget;
+            Excel.Range targetCell = moveTarget;
             num = 0;
             // Walks from the destination toward the run's first cell, for at most as many steps as
             // there are names. Any filled cell met on the way cancels the move before anything is
             // changed.
-            while (aaa.Row != ra.Row || aaa.Column != ra.Column)
+            while (targetCell.Row != ra.Row || targetCell.Column != ra.Column)
             {
-                if (aaa.Value2 != null)
+                if (targetCell.Value2 != null)
                 {
                     MessageBox.Show("移动目标与移动目的地之间存在非空单元格，操作被取消！");
                     return;
@@ -555,18 +555,18 @@ namespace ExcelWorkbookForCellMove
                 num++;
                 if (num == nameList.Count)
                     break;
-                aaa = GetPartNextCell(aaa);
+                targetCell = GetPartNextCell(targetCell);
             }
-            aaa = moveTarget;
+            targetCell = moveTarget;
             // Screen updating is turned off while the old cells are cleared and the names
             // rewritten. Clearing happens first so that overlapping source and destination cells
             // end up correct.
             Globals.ThisWorkbook.Application.ScreenUpdating = false;
-            temp2.ClearContents();
+            sourceCells.ClearContents();
             foreach (string str in nameList)
             {
-                aaa.Value2 = str;
-                aaa = GetPartNextCell(aaa);
+                targetCell.Value2 = str;
+                targetCell = GetPartNextCell(targetCell);
             }
             Globals.ThisWorkbook.Application.ScreenUpdating = true;
         }
@@ -625,7 +625,7 @@ namespace ExcelWorkbookForCellMove
             } while (num != 1);
             List<string> nameList = new List<string>();
             Excel.Range temp = ra;
-            Excel.Range temp2 = temp;
+            Excel.Range sourceCells = temp;
             while (temp.Value2 != null)
             {
                 nameList.Add(temp.Value2.ToString());
@@ -634,7 +634,7 @@ namespace ExcelWorkbookForCellMove
                 {
                     break;
                 }
-                temp2 = unionRange(temp2, temp);
+                sourceCells = unionRange(sourceCells, temp);
             }
             Excel.Range moveTarget, rangeMoveTarget;
             do
@@ -701,10 +701,10 @@ namespace ExcelWorkbookForCellMove
                 }
             } while (num != 1);
             int counter = 0;
-            Excel.Range aaa = moveTarget;
-            while (aaa.Row != ra.Row || aaa.Column != ra.Column)
+            Excel.Range targetCell = moveTarget;
+            while (targetCell.Row != ra.Row || targetCell.Column != ra.Column)
             {
-                if (aaa.Value2 != null)
+                if (targetCell.Value2 != null)
                 {
                     MessageBox.Show("移动目标与移动目的地之间存在非空单元格，操作被取消！");
                     return;
@@ -712,11 +712,11 @@ namespace ExcelWorkbookForCellMove
                 counter++;
                 if (counter == nameList.Count)
                     break;
-                aaa = GetPartPreviousCell(aaa);
+                targetCell = GetPartPreviousCell(targetCell);
             }
             Excel.Range nameListHead = moveTarget;
             Globals.ThisWorkbook.Application.ScreenUpdating = false;
-            temp2.ClearContents();
+            sourceCells.ClearContents();
             foreach (string str in nameList)
             {
                 nameListHead.Value2 = str;
