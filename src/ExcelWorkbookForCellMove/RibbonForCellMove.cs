@@ -153,12 +153,12 @@ namespace ExcelWorkbookForCellMove
                 {
                     colorIndex.Add(i);
                 }
-                int rarRandom = new Random().Next(0, colorIndex.Count);
+                int randomIndex = new Random().Next(0, colorIndex.Count);
                 foreach (Excel.Range ra in raList)
                 {
-                    ra.Interior.ColorIndex = colorIndex[rarRandom];
-                    colorIndex.Remove(colorIndex[rarRandom]);
-                    rarRandom = new Random().Next(0, colorIndex.Count);
+                    ra.Interior.ColorIndex = colorIndex[randomIndex];
+                    colorIndex.Remove(colorIndex[randomIndex]);
+                    randomIndex = new Random().Next(0, colorIndex.Count);
                     ra.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
                 }
             }
@@ -1257,10 +1257,10 @@ namespace ExcelWorkbookForCellMove
             {
                 return "0";
             }
-            string naa = Regex.Replace(ra.Value2.ToString(), @"\D", "");
-            if (naa == string.Empty)
+            string groupNum = Regex.Replace(ra.Value2.ToString(), @"\D", "");
+            if (groupNum == string.Empty)
                 return "0";
-            return naa;
+            return groupNum;
         }
 
         //根据单元格中的数字显示不同的分组
@@ -1280,27 +1280,27 @@ namespace ExcelWorkbookForCellMove
                 {
                     if (rr.Value2 != null)
                     {
-                        string strCun = GetCellGroupNum(rr);
-                        if (cellGroupNum.Contains(strCun))
+                        string groupNum = GetCellGroupNum(rr);
+                        if (cellGroupNum.Contains(groupNum))
                         {
-                            rr.Interior.ColorIndex = groupColor[cellGroupNum.IndexOf(strCun)];
+                            rr.Interior.ColorIndex = groupColor[cellGroupNum.IndexOf(groupNum)];
                             continue;
                         }
                         else
                         {
-                            cellGroupNum.Add(strCun);
-                            int rrTemp = new Random().Next(0, colorIndex.Count);
+                            cellGroupNum.Add(groupNum);
+                            int randomIndex = new Random().Next(0, colorIndex.Count);
                             if (colorIndex.Count < 1)
                             {
                                 for (int i = 33; i < 47; i++)
                                 {
                                     colorIndex.Add(i);
                                 }
-                                rrTemp = new Random().Next(0, colorIndex.Count);
+                                randomIndex = new Random().Next(0, colorIndex.Count);
                             }
-                            groupColor.Add(colorIndex[rrTemp]);
+                            groupColor.Add(colorIndex[randomIndex]);
                             rr.Interior.ColorIndex = groupColor[cellGroupNum.Count - 1];
-                            colorIndex.Remove(colorIndex[rrTemp]);
+                            colorIndex.Remove(colorIndex[randomIndex]);
                         }
                     }
                 }
