@@ -248,18 +248,18 @@ namespace ExcelWorkbookForCellMove
             }
             // -1 marks the first cell, which gets the last name. Each later cell gets the name one
             // place before it.
-            int raTemp = -1;
+            int position = -1;
             foreach (Excel.Range ra in rangeSelected)
             {
-                if (raTemp == -1)
+                if (position == -1)
                 {
                     ra.Value2 = nameList[nameList.Count - 1];
                 }
                 else
                 {
-                    ra.Value2 = nameList[raTemp];
+                    ra.Value2 = nameList[position];
                 }
-                raTemp++;
+                position++;
             }
         }
 
@@ -289,12 +289,12 @@ namespace ExcelWorkbookForCellMove
             }
             // Counts from 1, so "odd" collects the 2nd, 4th and so on, and "even" collects the
             // 1st, 3rd and so on. The names are the reverse of the positions.
-            int raTemp = 1;
+            int position = 1;
             List<string> odd = new List<string>();
             List<string> even = new List<string>();
             foreach (Excel.Range ra in rangeSelected)
             {
-                if (raTemp % 2 == 0)
+                if (position % 2 == 0)
                 {
                     odd.Add(ra.Value2.ToString());
                 }
@@ -302,23 +302,23 @@ namespace ExcelWorkbookForCellMove
                 {
                     even.Add(ra.Value2.ToString());
                 }
-                raTemp++;
+                position++;
             }
-            // After the decrement, raTemp is the number of names, and its parity decides which
+            // After the decrement, position is the number of names, and its parity decides which
             // half is reversed to the left side.
-            raTemp--;
-            if (raTemp % 2 == 0)
+            position--;
+            if (position % 2 == 0)
             {
                 even.Reverse();
                 foreach (string str in odd)
                 {
                     even.Add(str);
                 }
-                raTemp = 0;
+                position = 0;
                 foreach (Excel.Range ra in rangeSelected)
                 {
-                    ra.Value2 = even[raTemp];
-                    raTemp++;
+                    ra.Value2 = even[position];
+                    position++;
                 }
             }
             else
@@ -328,11 +328,11 @@ namespace ExcelWorkbookForCellMove
                 {
                     odd.Add(str);
                 }
-                raTemp = 0;
+                position = 0;
                 foreach (Excel.Range ra in rangeSelected)
                 {
-                    ra.Value2 = odd[raTemp];
-                    raTemp++;
+                    ra.Value2 = odd[position];
+                    position++;
                 }
             }
         }
@@ -361,12 +361,12 @@ namespace ExcelWorkbookForCellMove
                 MessageBox.Show("该操作不允许用户的选择超过1行！");
                 return;
             }
-            int raTemp = 1;
+            int position = 1;
             List<string> odd = new List<string>();
             List<string> even = new List<string>();
             foreach (Excel.Range ra in rangeSelected)
             {
-                if (raTemp % 2 == 0)
+                if (position % 2 == 0)
                 {
                     odd.Add(ra.Value2.ToString());
                 }
@@ -374,21 +374,21 @@ namespace ExcelWorkbookForCellMove
                 {
                     even.Add(ra.Value2.ToString());
                 }
-                raTemp++;
+                position++;
             }
-            raTemp--;
-            if (raTemp % 2 != 0)
+            position--;
+            if (position % 2 != 0)
             {
                 even.Reverse();
                 foreach (string str in odd)
                 {
                     even.Add(str);
                 }
-                raTemp = 0;
+                position = 0;
                 foreach (Excel.Range ra in rangeSelected)
                 {
-                    ra.Value2 = even[raTemp];
-                    raTemp++;
+                    ra.Value2 = even[position];
+                    position++;
                 }
             }
             else
@@ -398,11 +398,11 @@ namespace ExcelWorkbookForCellMove
                 {
                     odd.Add(str);
                 }
-                raTemp = 0;
+                position = 0;
                 foreach (Excel.Range ra in rangeSelected)
                 {
-                    ra.Value2 = odd[raTemp];
-                    raTemp++;
+                    ra.Value2 = odd[position];
+                    position++;
                 }
             }
         }
