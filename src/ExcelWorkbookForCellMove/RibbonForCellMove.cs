@@ -474,7 +474,7 @@ namespace ExcelWorkbookForCellMove
                 {
                     break;
                 }
-                sourceCells = unionRange(sourceCells, temp);
+                sourceCells = UnionRange(sourceCells, temp);
             }
             Excel.Range moveTarget, rangeMoveTarget;
             do
@@ -634,7 +634,7 @@ namespace ExcelWorkbookForCellMove
                 {
                     break;
                 }
-                sourceCells = unionRange(sourceCells, temp);
+                sourceCells = UnionRange(sourceCells, temp);
             }
             Excel.Range moveTarget, rangeMoveTarget;
             do
@@ -793,7 +793,7 @@ namespace ExcelWorkbookForCellMove
                     {
                         Excel.Range raTemp = rangeTemp.get_Offset(ra.Row, 0);
                         raTemp = IntersectRange(rangeTemp, raTemp);
-                        raReturn = unionRange(raReturn, raTemp);
+                        raReturn = UnionRange(raReturn, raTemp);
                     }
                     return raReturn;
                 }
@@ -1118,7 +1118,7 @@ namespace ExcelWorkbookForCellMove
                 if (moveRange == null)
                     moveRange = rat;
                 else
-                    moveRange = unionRange(moveRange, rat);
+                    moveRange = UnionRange(moveRange, rat);
             }
             moveRange.Copy(ra);
             // Copy leaves ra as the single start cell. Resizing it to the copied size limits the
@@ -1136,7 +1136,7 @@ namespace ExcelWorkbookForCellMove
             return Globals.ThisWorkbook.Application.Intersect(ras, ra, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
         }
 
-        private static Excel.Range unionRange(Excel.Range ras, Excel.Range ra)
+        private static Excel.Range UnionRange(Excel.Range ras, Excel.Range ra)
         {
             return Globals.ThisWorkbook.Application.Union(ras, ra, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
         }
@@ -1228,7 +1228,7 @@ namespace ExcelWorkbookForCellMove
                     MessageBox.Show("分区内最后一个单元格已有内容，操作终止！");
                     return;
                 }
-                rangeRemember = unionRange(rangeRemember, rangeNext);
+                rangeRemember = UnionRange(rangeRemember, rangeNext);
             }
             int num = 0;
             foreach (Excel.Range r in rangeRemember)
