@@ -132,7 +132,6 @@ namespace ExcelWorkbookForCellMove
                 end = remember;
                 Excel.Range rangeBegin = (Excel.Range)Globals.Sheet1.Cells[1, start];
                 Excel.Range rangeEnd = (Excel.Range)Globals.Sheet1.Cells[int.Parse(txtRows.Text), end];
-#pragma warning disable   
                 //为分区添加样式
                 Globals.Sheet1.Range[rangeBegin, rangeEnd].BorderAround(Excel.XlLineStyle.xlDouble, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
                 raList.Add(Globals.Sheet1.Range[rangeBegin, rangeEnd]);
@@ -168,7 +167,6 @@ namespace ExcelWorkbookForCellMove
                 Globals.Sheet1.Cells.Interior.ColorIndex = 0;
                 foreach (Excel.Range ra in raList)
                 {
-#pragma warning disable   
                     ra.BorderAround(Excel.XlLineStyle.xlDouble, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, Type.Missing);
                 }
             }
@@ -1044,7 +1042,6 @@ namespace ExcelWorkbookForCellMove
                 bool exist = false;
                 foreach (Excel.Range r in ra)
                 {
-#pragma warning disable   
                     if (r.Value2 != null)
                     {
                         exist = true;
@@ -1095,11 +1092,9 @@ namespace ExcelWorkbookForCellMove
                 }
                 else
                 {
-#pragma warning disable      
                     // Only a sheet named exactly "Sheet2" is accepted. The continue re-checks the
                     // loop condition with temp equal to 0, so the prompt repeats.
                     if (ra.Worksheet.Name != "Sheet2")
-#pragma warning restore
                     {
                         MessageBox.Show("你选择的单元格不在Sheet2中。");
                         temp = 0;
