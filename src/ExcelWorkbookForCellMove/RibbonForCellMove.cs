@@ -1122,7 +1122,7 @@ namespace ExcelWorkbookForCellMove
             foreach (Excel.Range r in ra)
             {
                 if (r.Value2 != null)
-                    r.Value2 = Regex.Replace((r.Value2).ToString(), @"\d", "");
+                    r.Value2 = Regex.Replace(r.Value2.ToString(), @"\d", "");
             }
         }
 

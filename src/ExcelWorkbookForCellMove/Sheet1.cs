@@ -1,8 +1,6 @@
 using System;
 using Microsoft.Office.Tools.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
-using System.Management;
-using ExcelWorkbookForCellMove;
 
 namespace ExcelWorkbookForCellMove
 {
